@@ -5,11 +5,7 @@ using System.Web;
 using System.Web.Services;
 using GrapeCity.ActiveReports.PageReportModel;
 using GrapeCity.ActiveReports.Document;
-using GrapeCity.ActiveReports.Rendering.Page;
-using GrapeCity.ActiveReports.Rendering.IO;
-using GrapeCity.ActiveReports.Rendering.Exporting.Pdf;
 using System.Data.OleDb;
-using GrapeCity.ActiveReports.Web.Suppliers;
 using GrapeCity.ActiveReports.Web;
 
 using GrapeCity.ActiveReports;
