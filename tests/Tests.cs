@@ -87,4 +87,32 @@ public class SiteTests : IClassFixture<SiteFixture>
         Assert.Contains("<tr><td>A001</td><td>苹果</td><td>10</td><td>300</td></tr>", answer);
         Assert.Contains("<tr><td>A003</td><td>香蕉</td><td>30</td><td>400</td></tr>", answer);
     }
+
+    [Fact]
+    public void WebService3FiltersOrdersByNameAndCity()
+    {
+        string[] Orders(string nameAndCity)
+        {
+            string answer = Report("WebService3.asmx", "Reports/RdlReport1.rdlx;" + nameAndCity);
+            return new[] { "10248", "10249", "10250", "10251" }.Where(answer.Contains).ToArray();
+        }
+        Assert.Equal(new[] { "10248" }, Orders("王先生;北京"));
+        Assert.Equal(new[] { "10248", "10249" }, Orders("王先生;"));
+        Assert.Equal(new[] { "10248", "10250" }, Orders(";北京"));
+        Assert.Equal(new[] { "10248", "10249", "10250", "10251" }, Orders(";"));
+    }
+}
+
+public class AccessTests
+{
+    [Fact]
+    public void ExecuteDatasetBindsValuesByPositionAndAddsToEarlierRows()
+    {
+        var access = new MVC.Access(Path.Combine(SiteFixture.Root, "src/WebApplication2_Test_/Data/NWind_CHS.mdb"));
+        var orders = access.ExecuteDataset("select 订单.* from 订单 where 货主名称=? and 货主城市=?", "王先生", "上海");
+        Assert.Equal("Products", orders.TableName);
+        Assert.Equal(new object[] { 10249L, "TOMSP", "王先生", "上海" }, orders.Rows.Cast<System.Data.DataRow>().Single().ItemArray);
+        orders = access.ExecuteDataset("select 订单.* from 订单");
+        Assert.Equal(5, orders.Rows.Count);
+    }
 }
