@@ -45,7 +45,7 @@ public class SiteTests : IClassFixture<SiteFixture>
 
     string Post(string page, NameValueCollection form)
     {
-        return Encoding.UTF8.GetString(client.UploadValues(SiteFixture.Site + page, form));
+        return Encoding.UTF8.GetString(new WebClient().UploadValues(SiteFixture.Site + page, form));
     }
 
     string Report(string service, string report)
@@ -100,6 +100,10 @@ public class SiteTests : IClassFixture<SiteFixture>
         Assert.Equal(new[] { "10248", "10249" }, Orders("王先生;"));
         Assert.Equal(new[] { "10248", "10250" }, Orders(";北京"));
         Assert.Equal(new[] { "10248", "10249", "10250", "10251" }, Orders(";"));
+        // Requests that come at the same time keep their own name and city.
+        Assert.All(Enumerable.Range(0, 100).AsParallel().WithDegreeOfParallelism(8).Select(i => i % 2 == 0
+            ? new[] { "10248" }.SequenceEqual(Orders("王先生;北京"))
+            : new[] { "10249" }.SequenceEqual(Orders(";上海"))), Assert.True);
     }
 }
 

@@ -21,8 +21,8 @@ namespace WebApplication2_Test_
     {
         PageDocument _pageDocument;
         PageReport definition;
-        public static string name = "";
-        public static string city = "";
+        public string name = "";
+        public string city = "";
         [WebMethod]
         protected override object OnCreateReportHandler(string reportAndParams)
         {
