@@ -37,7 +37,7 @@ namespace MVC
                 {
                     // Every value is added under the name "?", because OleDb matches parameters by
                     // position. A null value becomes DBNull.
-                    command.Parameters.AddWithValue("?", value ?? (object)DBNull.Value);
+                    command.Parameters.AddWithValue("?", value ?? DBNull.Value);
                 }
             }
             OleDbDataAdapter dataAdapter = new OleDbDataAdapter();

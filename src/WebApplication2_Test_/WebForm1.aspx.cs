@@ -37,7 +37,7 @@ namespace WebApplication2_Test_
         /// </summary>
         private DataTable returndata()
         {
-            string selectedname = TextBox1.Text.ToString();
+            string selectedname = TextBox1.Text;
             DataTable dataModel = new DataTable();
 
             //定义数据源

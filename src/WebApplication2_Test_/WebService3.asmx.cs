@@ -72,7 +72,7 @@ namespace WebApplication2_Test_
             {
                 // With no arguments, this call resolves to the single-parameter overload, so no
                 // parameters are added.
-                string productSql = string.Format("select 订单.* from 订单 ");//定义sql 
+                string productSql = "select 订单.* from 订单 ";//定义sql 
                 orderDt = access.ExecuteDataset(productSql);
                 args.Data = orderDt;
 
